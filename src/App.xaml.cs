@@ -1,0 +1,6 @@
+namespace media {
+  using System.Windows;
+  
+  public partial class App : System.Windows.Application {
+  }
+}

@@ -9,6 +9,7 @@ namespace media {
       InitializeComponent();
     }
     private void Window_Loaded(object sender, RoutedEventArgs e) {
+      mediaElementVideo.Source = new Uri(@"c:\mytemp\luento1.mp3", UriKind.Absolute);
     }
     private void buttonPlay_Click(object sender, RoutedEventArgs e) {
       mediaElementVideo.Play();

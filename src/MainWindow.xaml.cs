@@ -17,11 +17,14 @@ namespace media {
     private void buttonPause_Click(object sender, RoutedEventArgs e) {
       mediaElementVideo.Pause();
     }
+    // The player that the MediaPlayer button started last, closed before the next one opens.
+    private System.Windows.Media.MediaPlayer MediaPlayer;
     private void buttonMediaplayer_Click(object sender, RoutedEventArgs e) {
       mediaElementVideo.Stop();
       mediaElementVideo.Close();
       mediaElementVideo.Visibility = System.Windows.Visibility.Collapsed;
-      System.Windows.Media.MediaPlayer MediaPlayer = new System.Windows.Media.MediaPlayer();
+      if (MediaPlayer != null) MediaPlayer.Close();
+      MediaPlayer = new System.Windows.Media.MediaPlayer();
       MediaPlayer.Open(new Uri(@"c:\mytemp\luento1.mp3", UriKind.Absolute));
       System.Windows.Media.VideoDrawing Drawing = new System.Windows.Media.VideoDrawing();
       Drawing.Rect = new Rect(0, 0, 960, 540);

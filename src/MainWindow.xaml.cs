@@ -38,19 +38,19 @@ namespace media {
     private void mediaElementVideo_MediaOpened(object sender, RoutedEventArgs e) {
       // Slider positions are in milliseconds, so a 90-second clip gives a maximum of 90000,
       // matching the conversion in time_ValueChanged.
-      time.Maximum = (mediaElementVideo.NaturalDuration.TimeSpan.TotalMilliseconds);
+      time.Maximum = mediaElementVideo.NaturalDuration.TimeSpan.TotalMilliseconds;
       // Apply the current slider values once the media is open, so playback starts at the chosen
       // volume and speed.
-      mediaElementVideo.Volume = (double)(volume.Value);
-      mediaElementVideo.SpeedRatio = (double)(speed.Value);
+      mediaElementVideo.Volume = volume.Value;
+      mediaElementVideo.SpeedRatio = speed.Value;
     }
     private void speed_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e) {
       // The XAML sets Value on this slider before the MediaElement field is assigned, so
       // ValueChanged can fire while it is still null.
-      if (mediaElementVideo != null) mediaElementVideo.SpeedRatio = (double)(speed.Value);
+      if (mediaElementVideo != null) mediaElementVideo.SpeedRatio = speed.Value;
     }
     private void volume_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e) {
-      if (mediaElementVideo != null) mediaElementVideo.Volume = (double)(volume.Value);
+      if (mediaElementVideo != null) mediaElementVideo.Volume = volume.Value;
     }
     private void time_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e) {
       // The cast drops the fraction, so 1500.7 seeks to 1500 ms.

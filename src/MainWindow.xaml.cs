@@ -55,8 +55,7 @@ namespace media {
     private void time_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e) {
       // The cast drops the fraction, so 1500.7 seeks to 1500 ms.
       int milliseconds = (int) time.Value;
-      System.TimeSpan time2 = new TimeSpan(0, 0, 0, 0, milliseconds);
-      mediaElementVideo.Position = (time2);
+      mediaElementVideo.Position = new TimeSpan(0, 0, 0, 0, milliseconds);
     }
   }
 }
